@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using Action = QUADATO.Harness.Common.Actions.Action;
 using DevComponents.DotNetBar;
 using QUADATO.Harness.AppCore;
 using QUADATO.Harness.AppCore.Controls;
