@@ -278,7 +278,7 @@ namespace QUADATO.Harness.Drawing.Controls
 
         public override IEnumerable<SideBarItem> GetSideBarItems()
         {
-            yield return new SideBarItem("2D_Tree", DocumentTypeId, LRS.Instance["Studio", "Tree", "Tree"], _occTreeView, 0, false, false, "Tree.htm");
+            yield return new SideBarItem(DocumentSideBarId, DocumentTypeId, LRS.Instance["Studio", "Tree", "Tree"], _occTreeView, 0, false, false, "Tree.htm");
         }
 
         protected override void OnCI_CreateControls()
@@ -317,6 +317,16 @@ namespace QUADATO.Harness.Drawing.Controls
         {
             _organizer.HighlightSet.AfterSelectionChanged -= HighlightSet_AfterSelectionChanged;
             _organizer.SelectSet.SelectionChanged -= SelectSet_SelectionChanged;
+        }
+
+        /// <summary>The base's own tools: Hide and Show of the selected occurrences, and Insert Outer Dimension.</summary>
+        protected override List<ActionControlBase> CreateExposedActionList()
+        {
+            List<ActionControlBase> list = base.CreateExposedActionList();
+            _actionControlsDict[acHide] = new ActionControlButton(acHide, "View", "Hide");
+            _actionControlsDict[acShow] = new ActionControlButton(acShow, "View", "Show");
+            _actionControlsDict[InsertOuterDimensionAction] = new ActionControlRadio(InsertOuterDimensionAction, "SceneMan", "InsertOuterDimension");
+            return list;
         }
 
         protected virtual void SetDockContainer() { }

@@ -140,6 +140,7 @@ namespace QUADATO.Harness.AppCore.StudioCommon.TreeView
     {
         protected readonly List<DatTreeNodeEx<BaseOccurrence>> _specialNodes = new List<DatTreeNodeEx<BaseOccurrence>>();
         protected readonly TreeNodeRelations _nodes = new TreeNodeRelations();
+        private readonly List<TreeNode> _rootOccurrenceNodes = new List<TreeNode>();
 
         public DatTreeNodeEx<BaseOccurrence> FindNode(string key) => _nodes.Find(key);
 
@@ -157,6 +158,10 @@ namespace QUADATO.Harness.AppCore.StudioCommon.TreeView
                         if (FilterOccurrence(occ)) AddOccurrenceNode(occ, new HashSet<BaseOccurrence>());
                     }
                 }
+                // Occurrences without a folder join the root after the folders, so folders the module
+                // inserts relative to the root's end (harness folders) keep their place while loading.
+                Nodes.AddRange(_rootOccurrenceNodes.ToArray());
+                _rootOccurrenceNodes.Clear();
                 foreach (TreeNode node in Nodes) SortChildren(node);
                 ExpandLoaded(Nodes);
             }
@@ -190,7 +195,8 @@ namespace QUADATO.Harness.AppCore.StudioCommon.TreeView
             node = new DatTreeNodeEx<BaseOccurrence>(occ.Name, occ.Name, occ, false, false);
             node.Style = GetNodeStyleByOccurrence(occ) ?? Styles[StyleDefault];
             SetImage(node);
-            (parent?.Nodes ?? Nodes).Add(node);
+            if (parent != null) parent.Nodes.Add(node);
+            else _rootOccurrenceNodes.Add(node);
             _nodes.AddRelation(occ.ID, node);
             occ.VisibleChanged += B_VisibleChanged;
             occ.AnchorChanged += B_AnchorChanged;
@@ -207,6 +213,7 @@ namespace QUADATO.Harness.AppCore.StudioCommon.TreeView
             }
             _nodes.Clear();
             _specialNodes.Clear();
+            _rootOccurrenceNodes.Clear();
             Nodes.Clear();
         }
 
