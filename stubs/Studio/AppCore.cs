@@ -160,6 +160,12 @@ namespace QUADATO.Harness.AppCore.Controls
             OnCI_LoadData();
             SetUpDefaultCommand();
             ExposedActions = CreateExposedActionList();
+            // The list is made afresh, so the commands' radios are looked up again and the current one checked.
+            foreach (IUndoable command in _commands.Keys.ToList())
+            {
+                if (_actionControlsDict.TryGetValue(_commands[command].Action, out ActionControlBase control)) _commands[command] = control;
+            }
+            if (_commandInvoker.CurrentCommand != null && _commands.TryGetValue(_commandInvoker.CurrentCommand, out ActionControlBase current)) current.Checked = true;
             SetUpUI(true, readOnly);
             ActivateControlOnce();
             ActivateControl();
