@@ -95,7 +95,7 @@ namespace QUADATO.Harness.AppCore.PropGrid
             if (ui == null || selected.Length == 0) return;
             foreach (Type type in selected.Select(o => o.GetType()).Distinct())
             {
-                if (!ui.PropertyEditors.TryGetValue(type, out var factory) || Editors.Any(e => e.GetType() == factory.Method.ReturnType)) continue;
+                if (!ui.PropertyEditors.TryGetValue(type, out var factory)) continue;
                 IPropertyBarControlCMD editor = factory();
                 if (Editors.Any(e => e.GetType() == editor.GetType())) continue;
                 editor.SetValue(selected, selected);

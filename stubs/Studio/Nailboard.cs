@@ -88,7 +88,7 @@ namespace QUADATO.Harness.ProjectCore
         public void AddSource(NBSource source)
         {
             _sources.Add(source);
-            HarnessWorks[source.ReportedObjectID] = new Dictionary<string, DateTime> { { source.SourceID, source.RunDate } };
+            RecordRunDate(source);
         }
 
         public string GetDesignerName(string designerID) => _sources.FirstOrDefault(s => s.SourceID == designerID)?.SourceName;
@@ -107,9 +107,14 @@ namespace QUADATO.Harness.ProjectCore
             foreach (NBSource source in _sources)
             {
                 source.RunDate = now;
-                HarnessWorks[source.ReportedObjectID] = new Dictionary<string, DateTime> { { source.SourceID, now } };
+                RecordRunDate(source);
             }
             LastUpdated = now;
+        }
+
+        private void RecordRunDate(NBSource source)
+        {
+            HarnessWorks[source.ReportedObjectID] = new Dictionary<string, DateTime> { { source.SourceID, source.RunDate } };
         }
     }
 
