@@ -1,7 +1,9 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using QUADATO.Harness.Common;
 using QUADATO.Harness.Core.Events;
+using QUADATO.Harness.Core.Settings.Settings;
 using QUADATO.Harness.ProjectCore;
 
 namespace QUADATO.Harness.Example
@@ -10,8 +12,10 @@ namespace QUADATO.Harness.Example
     public static class Program
     {
         [STAThread]
-        public static void Main()
+        public static void Main(string[] args)
         {
+            // Started with `debug`, the studio's debug mode is on and the board shows its DEBUG actions.
+            RedPillMod.IsActive = args.Contains("debug");
             Application.EnableVisualStyles();
             FlexProject project = SampleProject.Create();
             FlexProject.CurrentProject = project;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using QUADATO.Harness.AppCore.UIProvider;
 using QUADATO.Harness.Common;
 using QUADATO.Harness.Core.Events;
+using QUADATO.Harness.Core.Settings;
 using QUADATO.Harness.Nailboard;
 using QUADATO.Harness.Nailboard.Controls;
 using QUADATO.Harness.Nailboard.Forms;
@@ -87,12 +88,33 @@ namespace QUADATO.Harness.Example
             }
         }
 
+        /// <summary>The studio's settings dialog: a copy of the document's settings; OK makes it the actual document's, announces it and stores it.</summary>
+        public void EditSettings()
+        {
+            ICloneable copy = (ICloneable)Document.FlexDataSettings.Clone();
+            using (Form dialog = new Form { Text = "Settings", Size = new Size(400, 450), StartPosition = FormStartPosition.CenterParent })
+            {
+                Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+                Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Dock = DockStyle.Bottom };
+                dialog.Controls.Add(new PropertyGrid { SelectedObject = copy, Dock = DockStyle.Fill });
+                dialog.Controls.Add(ok);
+                dialog.Controls.Add(cancel);
+                dialog.AcceptButton = ok;
+                dialog.CancelButton = cancel;
+                if (dialog.ShowDialog(this) != DialogResult.OK) return;
+            }
+            StudioSettings.Instance.ActualDocument = copy;
+            Singleton<EventProvider>.Instance.Invoke(NamedEvents.StudioSettingsChangeEvent, this);
+            Document.FlexDataSettings = copy;
+        }
+
         private void BuildMenus(IEnumerable<ActionControlBase> actions)
         {
             _menu.Items.Clear();
             _tools.Items.Clear();
             ToolStripMenuItem file = new ToolStripMenuItem("File");
             file.DropDownItems.Add(new ToolStripMenuItem("New Nailboard…", null, (s, e) => NewNailboard()));
+            file.DropDownItems.Add(new ToolStripMenuItem("Settings…", null, (s, e) => EditSettings()));
             _menu.Items.Add(file);
             foreach (IGrouping<string, ActionControlBase> group in actions.GroupBy(a => a.Group))
             {
@@ -112,7 +134,12 @@ namespace QUADATO.Harness.Example
             item.Name = control.Name;
             item.ToolTipText = control.Action.ToolTipText;
             item.Enabled = control.Action.Enabled;
-            item.Click += (s, e) => control.Action.DoExecute();
+            item.Click += (s, e) =>
+            {
+                // A check action's control flips its tick when clicked, before the action runs.
+                if (control is ActionControlCheck) control.Checked = !control.Checked;
+                control.Action.DoExecute();
+            };
             control.Action.EnabledChanged += (s, e) => item.Enabled = control.Action.Enabled;
             if (item is ToolStripMenuItem menuItem)
             {

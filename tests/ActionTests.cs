@@ -1,11 +1,15 @@
 using System;
 using System.Drawing;
 using System.Linq;
+using System.Windows.Forms;
 using QUADATO.Harness.Actuator.Commands.Common2D;
+using QUADATO.Harness.AppCore.Documents;
+using QUADATO.Harness.AppCore.FormsDebug;
 using QUADATO.Harness.Actuator.Commands.Nailboard;
 using QUADATO.Harness.Common;
 using QUADATO.Harness.Core.Events;
 using QUADATO.Harness.Core.Settings;
+using QUADATO.Harness.Core.Settings.Settings;
 using QUADATO.Harness.MathLib.Styling;
 using QUADATO.Harness.Nailboard.Controls;
 using QUADATO.Harness.Primitives.ActionControls;
@@ -116,6 +120,46 @@ namespace QUADATO.Harness.Tests
         }
 
         [Fact]
+        public void ACheckItemsTickFollowsEachClick()
+        {
+            using (Studio studio = new Studio())
+            {
+                ToolStripMenuItem item = studio.Menu("showFullPath");
+                ToolStripButton button = studio.Window.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripButton>()).Single(b => b.Name == "showFullPath");
+                item.PerformClick();
+                Assert.True(studio.Board.Settings.WirePath);
+                Assert.True(item.Checked && button.Checked);
+                button.PerformClick();
+                Assert.False(studio.Board.Settings.WirePath);
+                Assert.False(item.Checked || button.Checked);
+            }
+        }
+
+        [Fact]
+        public void DebugModeAloneAddsTheDebugMenuWhoseOccTreeListsTheBoard()
+        {
+            using (Studio plain = new Studio())
+                Assert.DoesNotContain(plain.Doc.ExposedActions, a => a.Group == "DEBUG");
+            RedPillMod.IsActive = true;
+            try
+            {
+                using (Studio studio = new Studio())
+                {
+                    var debug = studio.Window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(m => m.Text == "DEBUG");
+                    Assert.Equal(new[] { "CAMERA", "HOOPS", "OCCTree", "FPS", "RendHash", "HoopsStat", "RelGraph", "Test" },
+                        debug.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+                    studio.Menu("relationviewer").PerformClick();
+                    using (RelationViewer viewer = Application.OpenForms.OfType<RelationViewer>().Single())
+                        Assert.Equal(studio.Board.GetOrganizerOccurrences().Count(), viewer.Controls.OfType<ListBox>().Single().Items.Count);
+                }
+            }
+            finally
+            {
+                RedPillMod.IsActive = false;
+            }
+        }
+
+        [Fact]
         public void BendRadiusTogglesTheSettingRunsItsCheckAndHighlightsAgainOnReopen()
         {
             using (Studio studio = new Studio())
@@ -139,23 +183,31 @@ namespace QUADATO.Harness.Tests
         }
 
         [Theory]
-        [InlineData(true, "de", true)]
-        [InlineData(false, "de", false)]
-        [InlineData(false, null, false)]
-        public void ASettingsChangeMarksModifiedOnlyWhenRetranslationChangedSomething(bool enabled, string language, bool modified)
+        [InlineData(true, "de", true, true)]
+        [InlineData(true, "de", false, false)]
+        [InlineData(false, "de", true, false)]
+        [InlineData(false, null, true, false)]
+        public void TheSettingsDialogStoresItsCopyOnOkAndMarksModifiedOnlyWhenRetranslationChangedSomething(bool enabled, string language, bool ok, bool modified)
         {
             using (Studio studio = new Studio())
             {
                 OccNPin pin = studio.Board.Occurrences.OfType<OccNPin>().First();
                 string name = pin.Name;
+                NailboardSettings before = studio.Board.Settings, copy = null;
                 studio.Doc.Modified = false;
-                NailboardSettings settings = (NailboardSettings)studio.Board.Settings.Clone();
-                settings.TranslationDictionary.Enabled = enabled;
-                settings.TranslationDictionary.LanguageShortCut = language;
-                StudioSettings.Instance.ActualDocument = settings;
-                Singleton<EventProvider>.Instance.Invoke(NamedEvents.StudioSettingsChangeEvent, this);
+                Dialogs.Answer(form =>
+                {
+                    copy = (NailboardSettings)Dialogs.AllControls(form).OfType<PropertyGrid>().Single().SelectedObject;
+                    copy.TranslationDictionary.Enabled = enabled;
+                    copy.TranslationDictionary.LanguageShortCut = language;
+                    Dialogs.Click(form, ok ? "OK" : "Cancel");
+                });
+                studio.Window.EditSettings();
+                Assert.Same(ok ? copy : before, studio.Board.Settings);
                 Assert.Equal(modified, studio.Doc.Modified);
                 Assert.Equal(modified ? name + "@de" : name, pin.Name);
+                Act(studio, "mnSave").Action.DoExecute();
+                Assert.Equal(modified ? SaveResult.SkippedNonCommercial : SaveResult.SkippedNotModified, studio.Doc.LastSaveResult);
             }
         }
 

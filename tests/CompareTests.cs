@@ -120,11 +120,11 @@ namespace QUADATO.Harness.Tests
                 ActionControlBase show = Action(studio, "ViewCompareResult");
                 DockContainerItem tab = Tab(studio, "dciComparationResult");
 
-                show.Action.DoExecute();
+                studio.Menu("ViewCompareResult").PerformClick();
                 Assert.False(tab.Visible);
                 Assert.False(show.Checked);
 
-                show.Action.DoExecute();
+                studio.Menu("ViewCompareResult").PerformClick();
                 Assert.True(tab.Visible);
                 Assert.True(tab.Selected);
                 Assert.True(show.Checked);

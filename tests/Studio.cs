@@ -32,6 +32,9 @@ namespace QUADATO.Harness.Tests
         public DocNailboard Doc { get; private set; }
         public FlexNailboard Board => (FlexNailboard)Doc.FlexDataSource;
 
+        /// <summary>The window's menu item of an action.</summary>
+        public ToolStripMenuItem Menu(string name) => Window.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>()).First(i => i.Name == name);
+
         public void Dispose()
         {
             Window.CloseDocument();

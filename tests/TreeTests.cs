@@ -50,6 +50,9 @@ namespace QUADATO.Harness.Tests
                 Assert.Equal(new[] { "Free_symbols", "Free_images", "Free_entities" }, root.Skip(5).Take(3));
                 Assert.Equal(new[] { "Bundles", "Cables", "Wires", "Parts", "Symbols", "Images", "Entities" },
                     tree.FindNode(h).Nodes.Cast<TreeNode>().Select(n => n.Name).Where(n => n.EndsWith("_" + h)).Select(n => n.Split('_')[0]));
+                // The plain symbol comes before the tables and the connector.
+                Assert.Equal(new[] { "H1-Symbol", "H1-BOM", "H1-Surface protection", "H1-Wire run", "H1-X1" },
+                    tree.FindNode("Symbols_" + h).Nodes.Cast<TreeNode>().Select(n => n.Name));
                 Assert.Equal("Environments", tree.FindNode(studio.Board.OccLocalShrinkGrid.ID).Parent.Name);
                 Assert.Equal("Bundles_" + h, tree.FindNode(h + "/B1").Parent.Name);
                 Assert.Equal("Wires_" + h, tree.FindNode(h + "/F1").Parent.Name);

@@ -158,6 +158,7 @@ namespace QUADATO.Harness.Tests
                     Assert.Equal(new[] { Get<WizardPage>(wiz, "wzpHarness") }, Wiz(wiz).WizardPages.Cast<WizardPage>());
                     Assert.True(Wiz(wiz).FinishButton.Enabled);
                 }
+                Assert.Equal(new[] { "Add harness to Nailboard", "Remove harness from Nailboard" }, new[] { add.Text, remove.Text });
                 Assert.Equal(new[] { "H10" }, Ids(Get<FlexFlexGrid>(add, "flxHarnessWSP")));
                 Assert.Equal(new[] { "H4" }, Ids(Get<FlexFlexGrid>(add, "flxHarnessDSK")));
                 Assert.True(Get<CheckBox>(add, "rdbWorkdesk").Checked);

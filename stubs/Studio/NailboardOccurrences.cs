@@ -179,13 +179,13 @@ namespace QUADATO.Harness.ProjectCore.Occurrences.Nailboard
 
     public class OccNTable : OccNContentTable, IDrawingFreeObject { public OccNTable(string id, string name) : base(id, name, OCC_TYPE.OCC_REVISION_DATA_TABLE) { } }
     public class OccNCommonTable : OccNContentTable { public OccNCommonTable(string id, string name) : base(id, name, OCC_TYPE.OCC_COMMON_TABLE) { } }
-    public class OccNBOMTable : OccNContentTable { public OccNBOMTable(string id, string name) : base(id, name, OCC_TYPE.OCC_COMMON_TABLE) { } }
-    public class OccNWireRunTable : OccNContentTable { public OccNWireRunTable(string id, string name) : base(id, name, OCC_TYPE.OCC_COMMON_TABLE) { } }
-    public class OccNSurfProtectionTable : OccNContentTable { public OccNSurfProtectionTable(string id, string name) : base(id, name, OCC_TYPE.OCC_COMMON_TABLE) { } }
-    public class OccNPatternLegendTable : OccNContentTable { public OccNPatternLegendTable(string id, string name) : base(id, name, OCC_TYPE.OCC_COMMON_TABLE) { } }
-    public class OccNConnectorTable : OccNContentTable { public OccNConnectorTable(string id, string name) : base(id, name, OCC_TYPE.OCC_COMMON_TABLE) { } }
-    public class OccNBaseComponentTable : OccNContentTable { public OccNBaseComponentTable(string id, string name) : base(id, name, OCC_TYPE.OCC_COMMON_TABLE) { } }
-    public class OccNControlPathTable : OccNContentTable { public OccNControlPathTable(string id, string name) : base(id, name, OCC_TYPE.OCC_COMMON_TABLE) { } }
+    public class OccNBOMTable : OccNCommonTable { public OccNBOMTable(string id, string name) : base(id, name) { } }
+    public class OccNWireRunTable : OccNCommonTable { public OccNWireRunTable(string id, string name) : base(id, name) { } }
+    public class OccNSurfProtectionTable : OccNCommonTable { public OccNSurfProtectionTable(string id, string name) : base(id, name) { } }
+    public class OccNPatternLegendTable : OccNCommonTable { public OccNPatternLegendTable(string id, string name) : base(id, name) { } }
+    public class OccNConnectorTable : OccNCommonTable { public OccNConnectorTable(string id, string name) : base(id, name) { } }
+    public class OccNBaseComponentTable : OccNCommonTable { public OccNBaseComponentTable(string id, string name) : base(id, name) { } }
+    public class OccNControlPathTable : OccNCommonTable { public OccNControlPathTable(string id, string name) : base(id, name) { } }
     public class OccNAccessoryListTable : OccNContentTable { public OccNAccessoryListTable(string id, string name) : base(id, name, OCC_TYPE.IACCESSORY_LIST_TABLE) { } }
     public class OccNPartAccessoryTable : OccNContentTable { public OccNPartAccessoryTable(string id, string name) : base(id, name, OCC_TYPE.IPART_ACCESSORY_TABLE) { } }
 

@@ -38,6 +38,7 @@ namespace QUADATO.Harness.Core.Settings
 
 namespace QUADATO.Harness.ProjectCore
 {
+    [System.ComponentModel.TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
     public class TranslationDictionary
     {
         public bool Enabled { get; set; }
