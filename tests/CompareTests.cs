@@ -132,14 +132,16 @@ namespace QUADATO.Harness.Tests
         }
 
         [Theory]
-        [InlineData(true)]
-        [InlineData(false)]
-        public void ApplyDisplayConfigurationAppliesACopyOfTheChosenOneOnOkAndNothingOnCancel(bool ok)
+        [InlineData(true, true)]
+        [InlineData(false, true)]
+        [InlineData(true, false)]
+        public void ApplyDisplayConfigurationAppliesACopyOfTheChosenOneOnOkAndNothingOnCancel(bool ok, bool withCurrent)
         {
             using (Studio studio = new Studio())
             {
                 var ctrl = (CtrlNailboard)studio.Doc.SelectedControl;
                 Action(studio, "bendRadiusCheck").Action.DoExecute();
+                if (!withCurrent) studio.Board.CurrentDisplayConfiguration = null;
                 NailboardDisplayConfiguration before = studio.Board.CurrentDisplayConfiguration;
                 NailboardDisplayConfiguration dark = studio.Project.NailboardDisplayConfigurationSet.DisplayConfigurations.Cast<NailboardDisplayConfiguration>().First(c => c.Name == "Dark");
                 string preselected = null;

@@ -86,9 +86,9 @@ namespace QUADATO.Harness.Tests
         }
 
         [Theory]
-        [InlineData(typeof(DHEditor))]
-        [InlineData(typeof(UpdateWireTableEditor))]
-        public void EditorsReadOnlyOnlyEverDisables(Type type)
+        [InlineData(typeof(DHEditor), false)]
+        [InlineData(typeof(UpdateWireTableEditor), true)]
+        public void ClearingReadOnlyEnablesTheHeaderEditorAgainButNotTheTableEditor(Type type, bool staysReadOnly)
         {
             var editor = (IPropertyBarControlCMD)Activator.CreateInstance(type);
             editor.ReadOnly = false;
@@ -96,7 +96,7 @@ namespace QUADATO.Harness.Tests
             editor.ReadOnly = true;
             Assert.True(editor.ReadOnly);
             editor.ReadOnly = false;
-            Assert.True(editor.ReadOnly);
+            Assert.Equal(staysReadOnly, editor.ReadOnly);
         }
 
         [Fact]

@@ -91,7 +91,7 @@ namespace QUADATO.Harness.Tests
                 case "Symbol": occ = new OccNSymbol(id, kind); break;
                 case "Bundle": occ = new OccNBundle(id, kind); break;
                 case "Cable": occ = new OccNCable(id, kind); break;
-                case "Fork": occ = new OccNCable(id + "c", "c").AddSlave(new OccNCableFork(id, kind)); break;
+                case "Fork": occ = new OccNCableFork(id, kind); break;
                 case "ForkUnderFork": occ = new OccNCableFork(id + "f", "f").AddSlave(new OccNCableFork(id, kind)); break;
                 case "Pin": occ = new OccNLeadingElement(id + "p", "p").AddSlave(new OccNPin(id, kind)); break;
                 case "PinOfPart": occ = new OccNLeadingElement(id + "p", "p").AddSlave(new OccNPin(id, kind), RelationType.Parts); break;

@@ -701,7 +701,7 @@ namespace QUADATO.Harness.Nailboard.Controls
             ComparerSettings settings = new ComparerSettings();
             // This only preselects the source document; the wizard can still change it.
             settings.SourceDocumentName = Nailboard.Name; //Other doc can be selected anyway
-            WizCompareDocs frm = new WizCompareDocs(settings, Nailboard.Project);
+            using WizCompareDocs frm = new WizCompareDocs(settings, Nailboard.Project);
 
             if (frm.ShowDialog(ParentForm) == DialogResult.OK)
             {
@@ -730,12 +730,12 @@ namespace QUADATO.Harness.Nailboard.Controls
 
         private void acApplyStyle_Execute(object sender, EventArgs e)
         {
-            ApplyDisplayConfigurationForm frm = new ApplyDisplayConfigurationForm();
+            using ApplyDisplayConfigurationForm frm = new ApplyDisplayConfigurationForm();
 
             var dc = Nailboard.CurrentDisplayConfiguration;
+            frm.selectStyleControl.SetStyleSet(FlexProject.CurrentProject.NailboardDisplayConfigurationSet);
             if (dc != null)
             {
-                frm.selectStyleControl.SetStyleSet(FlexProject.CurrentProject.NailboardDisplayConfigurationSet);
                 frm.selectStyleControl.SelectStyle(dc.ID);
             }
             if (frm.ShowDialog(this) != DialogResult.OK)
@@ -751,7 +751,7 @@ namespace QUADATO.Harness.Nailboard.Controls
             NailboardDisplayConfiguration newDC = (NailboardDisplayConfiguration)dc.Clone();
             Nailboard.CurrentDisplayConfiguration = newDC;
 
-            ProgressForm progressFrm = new ProgressForm();
+            using ProgressForm progressFrm = new ProgressForm();
             progressFrm.Run(Singleton<LRS>.Instance["Nailboard", "ApplyDisplayConfiguration", "ApplyDisplayConfiguration"],
                 ApplyDisplayConfigurationProgress, ParentForm);
 
@@ -797,7 +797,7 @@ namespace QUADATO.Harness.Nailboard.Controls
         //_actionControlsDict[acDBGRendHAsh]
         private void acDBGRendHAsh_Execute(object sender, EventArgs e)
         {
-            Form frm = new Form();
+            using Form frm = new Form();
             RichTextBox txt = new RichTextBox();
             txt.Dock = DockStyle.Fill;
             frm.Controls.Add(txt);
@@ -971,7 +971,9 @@ namespace QUADATO.Harness.Nailboard.Controls
         /// </summary>
         public void ShowCompareResult(CompareResult result, bool selecttab)
         {
-            // The panel is cleared first so that only one result control is ever hosted.
+            // The panel is cleared first so that only one result control is ever hosted; the
+            // previous one is released.
+            compareResultCtrl?.Dispose();
             pdcComparationResult.Controls.Clear();
             if (result != null) //can be null also, when the same document is compared and no difference found
             {

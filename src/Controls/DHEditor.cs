@@ -55,9 +55,7 @@ namespace QUADATO.Harness.Nailboard.Controls
             }
             set
             {
-                // Only ever clears Enabled; setting ReadOnly to false leaves a disabled editor
-                // disabled.
-                Enabled &= !value;
+                Enabled = !value;
             }
         }
 

@@ -216,13 +216,13 @@ namespace QUADATO.Harness.Nailboard.Controls {
                 case OCC_TYPE.OCC_OUTLINE:
                     specialNodeName = $"{CABLES_NAME}_{harnessID}";
                     break;
-                // A cable fork gets no special folder when it hangs under another fork; otherwise
-                // it goes to the harness Wires folder.
+                // A cable fork gets no special folder when it hangs under a cable or another fork;
+                // otherwise it goes to the harness Wires folder.
                 case OCC_TYPE.OCC_N_CABLE_FORK:
                     if (_nailboard.GetMasterOccsIs<OccNCable>(occurrence).Any()) {
                         specialNodeName = string.Empty;
                     }
-                    if (_nailboard.GetMasterOccsIs<OccNCableFork>(occurrence).Any()) {
+                    else if (_nailboard.GetMasterOccsIs<OccNCableFork>(occurrence).Any()) {
                         specialNodeName = string.Empty;
                     }
                     else {

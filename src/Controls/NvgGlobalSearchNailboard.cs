@@ -72,7 +72,7 @@ namespace QUADATO.Harness.Nailboard.Controls
         /// </summary>
         protected override void CreateForm()
         {
-            SearchTypeForm<NailboardSearchType> f = new SearchTypeForm<NailboardSearchType>();
+            using SearchTypeForm<NailboardSearchType> f = new SearchTypeForm<NailboardSearchType>();
 
             f.ImgStreamer = BaseStudioControl.GetImageList16Stream();
             // The dialog uses this panel's icon mapping so it shows the same icons as the list.

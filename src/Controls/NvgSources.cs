@@ -113,6 +113,7 @@ namespace QUADATO.Harness.Nailboard.Controls
         public void InitiateContent()
         {
             int i = 1;
+            _uptodate = true;
 
             // Rows.Count is 1 in the designer for the header row, so this clears every source row
             // but keeps the header.
@@ -162,6 +163,9 @@ namespace QUADATO.Harness.Nailboard.Controls
                     else
                     {
                         this.srcsGrid.Rows[i].StyleNew.ForeColor = System.Drawing.Color.OrangeRed;
+                        // As in UpdateContent, only a stale source with an existing designer makes
+                        // the board out of date.
+                        _uptodate = false;
                     }
                 }
                 else
@@ -173,8 +177,8 @@ namespace QUADATO.Harness.Nailboard.Controls
             }
 
 
-            // The overall status shown here comes from the field, not from the row colours. The
-            // next UpdateContent tick recomputes it from the rows.
+            // The overall status shown here comes from the rows above; the next UpdateContent tick
+            // recomputes it.
             this.txtStatus.ForeColor = this._uptodate ? Color.Green : Color.Red;
             this.txtStatus.Text = this._uptodate ? Singleton<LRS>.Instance["UpToDate", "UpToDate"] : Singleton<LRS>.Instance["OutOfDate", "OutOfDate"];
 

@@ -465,7 +465,9 @@ namespace QUADATO.Harness.Nailboard.Forms
 			wzpName.PageTitle = Singleton<LRS>.Instance["Nailboard", "wizPTitName", "wizPTitName"];
 			wzpTemplate.PageDescription = Singleton<LRS>.Instance["Nailboard", "wizPDescTemplate", "wizPDescTemplate"];
 			wzpTemplate.PageTitle = Singleton<LRS>.Instance["Nailboard", "wizPTitTemplate", "wizPTitTemplate"];
-			wzpHarness.PageDescription = Singleton<LRS>.Instance["Nailboard", "wizPDescHarness", "wizPDescHarness"];
+			// Add and remove mode keep the description that SetAddMode or SetRemoveMode set.
+			if (wizHarness.WizardPages.Contains(wzpName))
+				wzpHarness.PageDescription = Singleton<LRS>.Instance["Nailboard", "wizPDescHarness", "wizPDescHarness"];
 			wzpHarness.PageTitle = Singleton<LRS>.Instance["Nailboard", "wizPTitHarness", "wizPTitHarness"];
 			wzpConfiguration.PageDescription = Singleton<LRS>.Instance["Nailboard", "wizPDescElConfig", "wizPDescElConfig"];
 			wzpConfiguration.PageTitle = Singleton<LRS>.Instance["Nailboard", "wizPTitElConfig", "wizPTitElConfig"];
