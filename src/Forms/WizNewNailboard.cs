@@ -15,6 +15,8 @@ using QUADATO.Harness.Nailboard.Controls;
 using QUADATO.Harness.Primitives.Grids.FlexGrid;
 using QUADATO.Harness.Primitives.StdControls;
 using QUADATO.Harness.Primitives.Utils;
+using QUADATO.Harness.ProjectCore;
+using QUADATO.Harness.ProjectCore.DisplayConfigurations.Nailboard;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -30,13 +32,13 @@ namespace QUADATO.Harness.Nailboard.Forms
 	/// SetRemoveMode cut it down to the single harness page so it can add harnesses to an existing
 	/// board or remove them.
 	/// </summary>
-	public class WizNewNailboard : global::QUADATO.Harness.Primitives.Forms.FlexForm
+	public class WizNewNailboard : QUADATO.Harness.Primitives.Forms.FlexForm
 	{
 		private FILE_SYSTEM _filesys;
 
-		private QUADATO.Harness.ProjectCore.Flex2DDrawingInputs _nailInputs;
+		private Flex2DDrawingInputs _nailInputs;
 
-		private QUADATO.Harness.ProjectCore.FlexDesigner _designer;
+		private FlexDesigner _designer;
 
 		/// <summary>
 		/// While true, the CheckedChanged and AfterEdit handlers return at once. It is set around
@@ -59,7 +61,7 @@ namespace QUADATO.Harness.Nailboard.Forms
 
 		private WizardPage wzpTemplate;
 
-		private global::QUADATO.Harness.Primitives.Browsers.FileChooser fchTemplate;
+		private QUADATO.Harness.Primitives.Browsers.FileChooser fchTemplate;
 
 		private RadioButtonStd rdbByTemplate;
 
@@ -74,7 +76,7 @@ namespace QUADATO.Harness.Nailboard.Forms
 	/// <summary>       
 	/// Vrac vstupy pro vytvren nailboardu.
 	/// </summary>
-	public QUADATO.Harness.ProjectCore.Flex2DDrawingInputs NailboardInputs
+	public Flex2DDrawingInputs NailboardInputs
 	{
 		get
 		{
@@ -101,7 +103,7 @@ namespace QUADATO.Harness.Nailboard.Forms
 	/// <summary>
 	/// Inicializuje novou instanci WizNewNailboard.
 	/// </summary>
-	public WizNewNailboard(QUADATO.Harness.ProjectCore.Flex2DDrawingInputs nailInputs, QUADATO.Harness.ProjectCore.FlexDesigner designer)
+	public WizNewNailboard(Flex2DDrawingInputs nailInputs, FlexDesigner designer)
 	{
 		InitializeComponent();
 		ControlUtils.SetWizardTo2007(wizHarness);
@@ -115,7 +117,7 @@ namespace QUADATO.Harness.Nailboard.Forms
 		flxElConfig.Load2007Style();
 		flxHarnessWSP.Load2007Style();
 		flxHarnessDSK.Load2007Style();
-		displayConfigurationSelector.SetStyleSet(QUADATO.Harness.ProjectCore.FlexProject.CurrentProject.NailboardDisplayConfigurationSet);
+		displayConfigurationSelector.SetStyleSet(FlexProject.CurrentProject.NailboardDisplayConfigurationSet);
 	}
 
 	/// <summary>
@@ -129,20 +131,20 @@ namespace QUADATO.Harness.Nailboard.Forms
 		string name = txtName.Text;
 		// The file name is always the typed name plus ".hxn" in the project location. For "Board1"
 		// this is <ProjectLocation>/Board1.hxn.
-		string b = FlexIOBase.BuildPath(NailboardInputs.ProjectLocation, name + ".hxn");
+		string path = FlexIOBase.BuildPath(NailboardInputs.ProjectLocation, name + ".hxn");
 		// An existing file is checked first, so a name that is already taken gets the "FileExists"
 		// message, not the more general "CannotCreateFile" one.
-		if (FlexIOBase.FileExists(b))
+		if (FlexIOBase.FileExists(path))
 		{
-			ShowMessageBox(string.Format("Err{0}FileExists", QUADATO.Harness.ProjectCore.FlexDocType.Nailboard));
+			ShowMessageBox(string.Format("Err{0}FileExists", FlexDocType.Nailboard));
 			return false;
 		}
 		// The name must be valid for the project's file system, and a marker file must be
 		// creatable next to the target path. If either test fails, the user stays on the name
 		// page.
-		if (!FlexIOBase.IsValidFileName(txtName.Text, _filesys) || !FileManager.CanCreateAccessMarkerFile(b))
+		if (!FlexIOBase.IsValidFileName(txtName.Text, _filesys) || !FileManager.CanCreateAccessMarkerFile(path))
 		{
-			ShowMessageBox(string.Format("Err{0}CannotCreateFile", QUADATO.Harness.ProjectCore.FlexDocType.Nailboard));
+			ShowMessageBox(string.Format("Err{0}CannotCreateFile", FlexDocType.Nailboard));
 			return false;
 		}
 		return true;
@@ -157,7 +159,7 @@ namespace QUADATO.Harness.Nailboard.Forms
 	/// neither is, the workspace grid is used. The Finish handler and "All harnesses" both go
 	/// through this, so they always act on the same grid.
 	/// </summary>
-	private global::QUADATO.Harness.Primitives.Grids.FlexGrid.FlexFlexGrid GetActiveFlexgrid()
+	private FlexFlexGrid GetActiveFlexgrid()
 	{
 		if (rdbWorkspace.Enabled && rdbWorkspace.Checked)
 		{
@@ -173,7 +175,7 @@ namespace QUADATO.Harness.Nailboard.Forms
 	/// <summary>   
 	/// Napln jednotlivch ovlaccch prvkov defaultmi dle model dat.   
 	/// </summary>   
-	private void SetControls(QUADATO.Harness.ProjectCore.Flex2DDrawingInputs nailInputs)
+	private void SetControls(Flex2DDrawingInputs nailInputs)
 	{
 			// Next stays off until txtName_TextChanged sees a valid name, even when the name below
 			// is filled in ahead of time.
@@ -213,49 +215,36 @@ namespace QUADATO.Harness.Nailboard.Forms
 			flxHarnessDSK.Cols[2].AllowEditing = false;
 			flxHarnessWSP.SelectionMode = flxHarnessDSK.SelectionMode = SelectionModeEnum.Row;
 			//Prvni vzdy header v obou gridech
-			Row row = flxHarnessWSP.Rows[0];
-			int col = 0;
-			Row row2 = flxHarnessDSK.Rows[0];
-			int col2 = 0;
-			object obj = flxHarnessDSK[0, 0] = flxHarnessWSP[0, 0] = Singleton<LRS>.Instance["Nailboard", "Use", "Use"];
-			row[col] = obj;
-			row2[col2] = obj;
-			Row row3 = flxHarnessWSP.Rows[0];
-			int col3 = 1;
-			Row row4 = flxHarnessDSK.Rows[0];
-			int col4 = 1;
-			obj = flxHarnessDSK[0, 1] = flxHarnessWSP[0, 1] = Singleton<LRS>.Instance["Nailboard", "Harness", "Harness"];
-			row4[col4] = obj;
-			row3[col3] = obj;
+			flxHarnessDSK[0, 0] = flxHarnessWSP[0, 0] = Singleton<LRS>.Instance["Nailboard", "Use", "Use"];
+			flxHarnessDSK[0, 1] = flxHarnessWSP[0, 1] = Singleton<LRS>.Instance["Nailboard", "Harness", "Harness"];
 			flxHarnessWSP[0, 2] = Singleton<LRS>.Instance["Nailboard", "Workspace", "Workspace"];
 			flxHarnessDSK[0, 2] = Singleton<LRS>.Instance["Nailboard", "Workdesk", "Workdesk"];
-			foreach (QUADATO.Harness.ProjectCore.WHarness item in System.Linq.Enumerable.OrderBy<QUADATO.Harness.ProjectCore.WHarness, string>((IEnumerable<QUADATO.Harness.ProjectCore.WHarness>)nailInputs.Harnesses.Values, (QUADATO.Harness.ProjectCore.WHarness whs) => whs.HarnessName, QUADATO.Harness.Common.StringComparer.StringComparer.TextNumberComparer_Default()))
+			foreach (WHarness item in nailInputs.Harnesses.Values.OrderBy(whs => whs.HarnessName, QUADATO.Harness.Common.StringComparer.StringComparer.TextNumberComparer_Default()))
 			{
 				// Without a designer, harnesses from every designer are listed. With one, only
 				// that designer's harnesses are listed, and they start checked whatever their Use
 				// flag is.
 				if (_designer == null || item.DesignerID == _designer.ID)
 				{
-					global::QUADATO.Harness.Primitives.Grids.FlexGrid.FlexFlexGrid flexFlexGrid = default(global::QUADATO.Harness.Primitives.Grids.FlexGrid.FlexFlexGrid);
+					FlexFlexGrid grid;
 					// Arrange types other than Workspace and Workdesk go into the workspace grid.
 					switch (item.DesignerArrangeType)
 					{
-					case QUADATO.Harness.ProjectCore.ArrangeType.Workspace:
-						flexFlexGrid = flxHarnessWSP;
+					case ArrangeType.Workspace:
+						grid = flxHarnessWSP;
 						break;
-					case QUADATO.Harness.ProjectCore.ArrangeType.Workdesk:
-						flexFlexGrid = flxHarnessDSK;
+					case ArrangeType.Workdesk:
+						grid = flxHarnessDSK;
 						break;
 					default:
-						flexFlexGrid = flxHarnessWSP;
+						grid = flxHarnessWSP;
 						break;
 					}
-					global::QUADATO.Harness.Primitives.Grids.FlexGrid.FlexFlexGrid flexFlexGrid2 = flexFlexGrid;
-					flexFlexGrid2.Rows.Count = flexFlexGrid2.Rows.Count + 1;
-					flexFlexGrid.SetCellCheck(flexFlexGrid.Rows.Count - 1, 0, (_designer != null || item.Use) ? CheckEnum.Checked : CheckEnum.Unchecked);
-					flexFlexGrid.Rows[flexFlexGrid.Rows.Count - 1][1] = item.HarnessName;
-					flexFlexGrid.Rows[flexFlexGrid.Rows.Count - 1][2] = item.DesignerName;
-					flexFlexGrid.Rows[flexFlexGrid.Rows.Count - 1].UserData = item.HarnessID;
+					grid.Rows.Count++;
+					grid.SetCellCheck(grid.Rows.Count - 1, 0, (_designer != null || item.Use) ? CheckEnum.Checked : CheckEnum.Unchecked);
+					grid.Rows[grid.Rows.Count - 1][1] = item.HarnessName;
+					grid.Rows[grid.Rows.Count - 1][2] = item.DesignerName;
+					grid.Rows[grid.Rows.Count - 1].UserData = item.HarnessID;
 				}
 			}
 			if (_designer == null)
@@ -263,27 +252,27 @@ namespace QUADATO.Harness.Nailboard.Forms
 				//Pokud je povolen workspace i workdesk  tak se da default ten, kde je nejvic svazku
 				//Pokud je povolen jen jeden -  tak se defaultne da pres ten.
 				//Jinak - workspace.
-				bool flag = (rdbWorkspace.Enabled && rdbWorkdesk.Enabled) ? (flxHarnessWSP.Rows.Count >= flxHarnessDSK.Rows.Count) : (!rdbWorkdesk.Enabled);
+				bool showWorkspace = (rdbWorkspace.Enabled && rdbWorkdesk.Enabled) ? (flxHarnessWSP.Rows.Count >= flxHarnessDSK.Rows.Count) : (!rdbWorkdesk.Enabled);
 				// Visibility and radio state are set while the handlers are muted, so
 				// rdbWorkCheckedChanged does not run partway through and recount the "All
 				// harnesses" state.
 				_killEvent = true;
-				flxHarnessWSP.Visible = flag;
-				flxHarnessDSK.Visible = !flag;
-				rdbWorkspace.Checked = flag;
-				rdbWorkdesk.Checked = !flag;
+				flxHarnessWSP.Visible = showWorkspace;
+				flxHarnessDSK.Visible = !showWorkspace;
+				rdbWorkspace.Checked = showWorkspace;
+				rdbWorkdesk.Checked = !showWorkspace;
 				_killEvent = false;
 			}
 			else
 			{
 				//Pokud je v designeru workspace  visible = true
 				//Pokud je v designeru workdesk   visible = false
-				bool flag2 = _designer is QUADATO.Harness.ProjectCore.FlexWorkspace;
+				bool isWorkspace = _designer is FlexWorkspace;
 				_killEvent = true;
-				flxHarnessWSP.Visible = flag2;
-				flxHarnessDSK.Visible = !flag2;
-				rdbWorkspace.Checked = flag2;
-				rdbWorkdesk.Checked = !flag2;
+				flxHarnessWSP.Visible = isWorkspace;
+				flxHarnessDSK.Visible = !isWorkspace;
+				rdbWorkspace.Checked = isWorkspace;
+				rdbWorkdesk.Checked = !isWorkspace;
 				_killEvent = false;
 			}
 			chkAllHarnesses.Checked = _designer != null;
@@ -327,11 +316,11 @@ namespace QUADATO.Harness.Nailboard.Forms
 			flxElConfig.Rows[1][2] = Singleton<LRS>.Instance["Nailboard", "ElConfigDescription", "ElConfigDescription"];
 			flxElConfig.Rows[1].UserData = null;
 			int count = 1;
-			foreach (QUADATO.Harness.ProjectCore.ElectricConfiguration electricConfiguration in _nailInputs.ElConfigs)
+			foreach (ElectricConfiguration electricConfiguration in _nailInputs.ElConfigs)
 			{
 				// count is raised before use, so the first configuration goes into row 2, right
 				// after the "All configurations" row.
-				flxElConfig.SetCellCheck(count = count + 1, 0, (selectedElConfigID == electricConfiguration.Id) ? CheckEnum.Checked : CheckEnum.Unchecked);
+				flxElConfig.SetCellCheck(++count, 0, (selectedElConfigID == electricConfiguration.Id) ? CheckEnum.Checked : CheckEnum.Unchecked);
 				flxElConfig.Rows[count][1] = electricConfiguration.Name;
 				flxElConfig.Rows[count][2] = electricConfiguration.Description;
 				flxElConfig.Rows[count].UserData = electricConfiguration.Id;
@@ -339,7 +328,7 @@ namespace QUADATO.Harness.Nailboard.Forms
 			flxElConfig.ScaleRows();
 			flxElConfig.AutoSizeCols();
 			chkOpen.Checked = true;
-			QUADATO.Harness.ProjectCore.DisplayConfigurations.Nailboard.NailboardDisplayConfiguration nailboardDefaultDisplayConfiguration = QUADATO.Harness.ProjectCore.FlexProject.CurrentProject.NailboardDisplayConfigurationSet.NailboardDefaultDisplayConfiguration;
+			NailboardDisplayConfiguration nailboardDefaultDisplayConfiguration = FlexProject.CurrentProject.NailboardDisplayConfigurationSet.NailboardDefaultDisplayConfiguration;
 			if (nailboardDefaultDisplayConfiguration != null)
 			{
 				displayConfigurationSelector.SelectStyle(nailboardDefaultDisplayConfiguration.ID);
@@ -354,28 +343,16 @@ namespace QUADATO.Harness.Nailboard.Forms
 	/// </summary>
 	private eWizardButtonState ToWizardState(bool enabled)
 	{
-		bool flag = true;
-		if (enabled)
-		{
-			if (enabled == flag)
-			{
-				return eWizardButtonState.True;
-			}
-		}
-		else
-		{
-			return eWizardButtonState.False;
-		}
-		return eWizardButtonState.Auto;
+		return enabled ? eWizardButtonState.True : eWizardButtonState.False;
 	}
 
 	/// <summary>
 	/// Removes from the grid every harness already in currentInputs, so only harnesses not yet on
 	/// the board can be picked. Rows are matched by the harness ID kept in UserData.
 	/// </summary>
-	private void UpdateGridForAdd(QUADATO.Harness.ProjectCore.Flex2DDrawingInputs currentInputs, QUADATO.Harness.Primitives.Grids.FlexGrid.FlexFlexGrid flexgrid)
+	private void UpdateGridForAdd(Flex2DDrawingInputs currentInputs, FlexFlexGrid flexgrid)
 	{
-		foreach (KeyValuePair<string, QUADATO.Harness.ProjectCore.WHarness> harness in currentInputs.Harnesses)
+		foreach (KeyValuePair<string, WHarness> harness in currentInputs.Harnesses)
 		{
 			Row row = null;
 			foreach (Row item in flexgrid.Rows)
@@ -398,7 +375,7 @@ namespace QUADATO.Harness.Nailboard.Forms
 	/// removed afterwards, so the row collection is not changed while it is being enumerated. The
 	/// header has null UserData and is never removed.
 	/// </summary>
-	private void UpdateGridForRemove(QUADATO.Harness.ProjectCore.Flex2DDrawingInputs currentInputs, QUADATO.Harness.Primitives.Grids.FlexGrid.FlexFlexGrid flexgrid)
+	private void UpdateGridForRemove(Flex2DDrawingInputs currentInputs, FlexFlexGrid flexgrid)
 	{
 		List<Row> list = new List<Row>();
 		foreach (Row row in flexgrid.Rows)
@@ -418,27 +395,27 @@ namespace QUADATO.Harness.Nailboard.Forms
 		}
 	}
 
-	public void SetAddMode(QUADATO.Harness.ProjectCore.Flex2DDrawingInputs currentInputs)
+	public void SetAddMode(Flex2DDrawingInputs currentInputs)
 	{
 		Text = Singleton<LRS>.Instance["Nailboard", "WizNewNailboard_Add", "LRS:Add harness to Nailboard"];
 			wzpHarness.PageDescription = Singleton<LRS>.Instance["Nailboard", "WizNewNailboard_Add_PageDesc", "Select one or more harnesses to add"];
 			UpdateGridForAdd(currentInputs, flxHarnessWSP);
 			UpdateGridForAdd(currentInputs, flxHarnessDSK);
-			bool flag = false;
-			bool flag2 = false;
-			foreach (KeyValuePair<string, QUADATO.Harness.ProjectCore.WHarness> harness in currentInputs.Harnesses)
+			bool workspace = false;
+			bool workdesk = false;
+			foreach (KeyValuePair<string, WHarness> harness in currentInputs.Harnesses)
 			{
-				flag2 = harness.Value.DesignerArrangeType == QUADATO.Harness.ProjectCore.ArrangeType.Workdesk;
-				flag = harness.Value.DesignerArrangeType == QUADATO.Harness.ProjectCore.ArrangeType.Workspace || harness.Value.DesignerArrangeType == QUADATO.Harness.ProjectCore.ArrangeType.WorkExtended;
+				workdesk = harness.Value.DesignerArrangeType == ArrangeType.Workdesk;
+				workspace = harness.Value.DesignerArrangeType == ArrangeType.Workspace || harness.Value.DesignerArrangeType == ArrangeType.WorkExtended;
 			}
 			// Locks the switch to the side the current harnesses use. WorkExtended counts as
 			// workspace.
-			if (flag)
+			if (workspace)
 			{
 				rdbWorkspace.CheckState = CheckState.Checked;
 				rdbWorkdesk.Enabled = false;
 			}
-			if (flag2)
+			if (workdesk)
 			{
 				rdbWorkdesk.CheckState = CheckState.Checked;
 				rdbWorkspace.Enabled = false;
@@ -448,7 +425,7 @@ namespace QUADATO.Harness.Nailboard.Forms
 			wizHarness.WizardPages.Add(wzpHarness);
 	}
 
-	public void SetRemoveMode(QUADATO.Harness.ProjectCore.Flex2DDrawingInputs currentInputs)
+	public void SetRemoveMode(Flex2DDrawingInputs currentInputs)
 	{
 		Text = Singleton<LRS>.Instance["Nailboard", "WizNewNailboard_Remove", "LRS:Remove harness from Nailboard"];
 			wzpHarness.PageDescription = Singleton<LRS>.Instance["Nailboard", "WizNewNailboard_Remove_PageDesc", "Select one or more harnesses to remove"];
@@ -496,19 +473,19 @@ namespace QUADATO.Harness.Nailboard.Forms
 			//Zde je pouzita u jmena ID svazku. 
 			//Prvni radek v gridu nikdy obsahovat id svazku nemuze - proto cyklus zacina na 1.
 			//Pozuva se pritom grid  , ktery je aktivni = tedy ma visible=true
-			global::QUADATO.Harness.Primitives.Grids.FlexGrid.FlexFlexGrid activeFlexgrid = GetActiveFlexgrid();
+			FlexFlexGrid activeFlexgrid = GetActiveFlexgrid();
 			// Row 0 is the header and has no harness ID, so the loop starts at 1. Only the visible
 			// grid is read. Harnesses in the other grid keep their current Use value.
 			for (int j = 1; j < activeFlexgrid.Rows.Count; j++)
 			{
-				string text = activeFlexgrid.Rows[j].UserData.ToString();
-				if (_nailInputs.Harnesses.ContainsKey(text))
+				string harnessID = activeFlexgrid.Rows[j].UserData.ToString();
+				if (_nailInputs.Harnesses.ContainsKey(harnessID))
 				{
-					QUADATO.Harness.ProjectCore.WHarness value = _nailInputs.Harnesses[text];
-					value.Use = ((activeFlexgrid.GetCellCheck(j, 0) == CheckEnum.Checked) ? true : false);
+					WHarness harness = _nailInputs.Harnesses[harnessID];
+					harness.Use = activeFlexgrid.GetCellCheck(j, 0) == CheckEnum.Checked;
 					// The value is written back under its key after it is changed, so the change
 					// also lands in the dictionary if WHarness is a value type.
-					_nailInputs.Harnesses[text] = value;
+					_nailInputs.Harnesses[harnessID] = harness;
 				}
 			}
 			// flxElConfig_AfterEdit keeps exactly one row checked, so the first checked row found
@@ -525,10 +502,10 @@ namespace QUADATO.Harness.Nailboard.Forms
 			{
 				// Without the override, NailboardDisplayConfiguration is left as OnStyleSelected
 				// set it, and only the flag below tells the caller to ignore it.
-				_nailInputs.NailboardDisplayConfiguration = displayConfigurationSelector.GetSelectedStyle() as QUADATO.Harness.ProjectCore.DisplayConfigurations.Nailboard.NailboardDisplayConfiguration;
+				_nailInputs.NailboardDisplayConfiguration = displayConfigurationSelector.GetSelectedStyle() as NailboardDisplayConfiguration;
 			}
 			_nailInputs.OverrideDisplayConfiguration = chkOverrideTemplateDisplayConfiguration.Checked;
-			base.DialogResult = DialogResult.OK;
+			DialogResult = DialogResult.OK;
 	}
 
 	/// <summary>   
@@ -597,8 +574,8 @@ namespace QUADATO.Harness.Nailboard.Forms
 	private void txtName_TextChanged(object sender, EventArgs e)
 	{
 		// A name of only whitespace keeps Next off even if the file system would accept it.
-		bool flag = txtName.Text.Trim() != "" && FlexIOBase.IsValidFileName(txtName.Text, _filesys);
-		wzpName.NextButtonEnabled = ToWizardState(flag);
+		bool validName = txtName.Text.Trim() != "" && FlexIOBase.IsValidFileName(txtName.Text, _filesys);
+		wzpName.NextButtonEnabled = ToWizardState(validName);
 	}
 
 	/// <summary>   
@@ -661,9 +638,9 @@ namespace QUADATO.Harness.Nailboard.Forms
 		}
 		// Top is the checkbox's bottom edge plus 2 px. With the checkbox at 8 and 19 high, Top is
 		// 29, and the height is the parent height minus 4 minus 29.
-		int num = chkOverrideTemplateDisplayConfiguration.Top + chkOverrideTemplateDisplayConfiguration.Height + 2;
-		int height = displayConfigurationSelector.Parent.Height - 4 - num;
-		displayConfigurationSelector.Top = num;
+		int top = chkOverrideTemplateDisplayConfiguration.Top + chkOverrideTemplateDisplayConfiguration.Height + 2;
+		int height = displayConfigurationSelector.Parent.Height - 4 - top;
+		displayConfigurationSelector.Top = top;
 		displayConfigurationSelector.Height = height;
 	}
 
@@ -679,7 +656,7 @@ namespace QUADATO.Harness.Nailboard.Forms
 	{
 		if (!_killEvent && rdbWorkspace.Checked)
 		{
-			rdbWorkCheckedChanged(QUADATO.Harness.ProjectCore.FlexDocType.Workspace);
+			rdbWorkCheckedChanged(FlexDocType.Workspace);
 		}
 	}
 
@@ -687,22 +664,22 @@ namespace QUADATO.Harness.Nailboard.Forms
 	{
 		if (!_killEvent && rdbWorkdesk.Checked)
 		{
-			rdbWorkCheckedChanged(QUADATO.Harness.ProjectCore.FlexDocType.Workdesk);
+			rdbWorkCheckedChanged(FlexDocType.Workdesk);
 		}
 	}
 
-	private void rdbWorkCheckedChanged(QUADATO.Harness.ProjectCore.FlexDocType type)
+	private void rdbWorkCheckedChanged(FlexDocType type)
 	{
 		switch (type)
 		{
-		case QUADATO.Harness.ProjectCore.FlexDocType.Workspace:
+		case FlexDocType.Workspace:
 			flxHarnessWSP.Visible = true;
 			flxHarnessDSK.Visible = false;
 			// Passing column 0 recounts the "All harnesses" state for the grid that has just
 			// become visible.
 			flxHarnessAfterEdit(flxHarnessWSP, 0);
 			break;
-		case QUADATO.Harness.ProjectCore.FlexDocType.Workdesk:
+		case FlexDocType.Workdesk:
 			flxHarnessDSK.Visible = true;
 			flxHarnessWSP.Visible = false;
 			flxHarnessAfterEdit(flxHarnessDSK, 0);
@@ -730,27 +707,27 @@ namespace QUADATO.Harness.Nailboard.Forms
 	/// AfterEdit pro flxHarnessWSP i flxHarnessWSP. 
 	/// Po zaskrtnut-odkrtvn checkboxu na danm indexu menme nastaven chkAllHarness    
 	/// </summary>   
-	private void flxHarnessAfterEdit(QUADATO.Harness.Primitives.Grids.FlexGrid.FlexFlexGrid flexHarness, int col)
+	private void flxHarnessAfterEdit(FlexFlexGrid flexHarness, int col)
 	{
 		_killEvent = true;
 		// Starts false when the grid has only the header, so an empty grid can never count as "all
 		// checked".
-		bool flag = flexHarness.Rows.Count > 1;
-		bool flag2 = true;
+		bool allChecked = flexHarness.Rows.Count > 1;
+		bool allUnchecked = true;
 		if (col == 0)
 		{
 			chkAllHarnesses.Enabled = flexHarness.Rows.Count > 1;
 			for (int i = 1; i < flexHarness.Rows.Count; i++)
 			{
-				flag &= flexHarness.GetCellCheck(i, 0) == CheckEnum.Checked;
-				flag2 &= flexHarness.GetCellCheck(i, 0) == CheckEnum.Unchecked;
+				allChecked &= flexHarness.GetCellCheck(i, 0) == CheckEnum.Checked;
+				allUnchecked &= flexHarness.GetCellCheck(i, 0) == CheckEnum.Unchecked;
 			}
-			if (flag)
+			if (allChecked)
 			{
 				chkAllHarnesses.CheckState = CheckState.Checked;
 				_killEvent = false;
 			}
-			else if (flag2)
+			else if (allUnchecked)
 			{
 				chkAllHarnesses.CheckState = CheckState.Unchecked;
 				_killEvent = false;
@@ -768,7 +745,7 @@ namespace QUADATO.Harness.Nailboard.Forms
 		if (!_killEvent)
 		{
 			_killEvent = true;
-			global::QUADATO.Harness.Primitives.Grids.FlexGrid.FlexFlexGrid activeFlexgrid = GetActiveFlexgrid();
+			FlexFlexGrid activeFlexgrid = GetActiveFlexgrid();
 			// Applies the checkbox to every data row of the active grid only. The grid's AfterEdit
 			// does not run for these programmatic changes.
 			for (int i = 1; i < activeFlexgrid.Rows.Count; i++)
@@ -810,10 +787,10 @@ namespace QUADATO.Harness.Nailboard.Forms
 
 	private void displayConfigurationSelector_OnStyleSelected(object sender, GUIDVer styleId)
 	{
-		QUADATO.Harness.ProjectCore.DisplayConfiguration displayConfiguration = QUADATO.Harness.ProjectCore.FlexProject.CurrentProject.NailboardDisplayConfigurationSet.GetDisplayConfiguration(styleId);
+		DisplayConfiguration displayConfiguration = FlexProject.CurrentProject.NailboardDisplayConfigurationSet.GetDisplayConfiguration(styleId);
 		// Selections that are not nailboard display configurations are ignored and leave the
 		// Finish state as it is.
-		if (!(displayConfiguration is QUADATO.Harness.ProjectCore.DisplayConfigurations.Nailboard.NailboardDisplayConfiguration nailboardDisplayConfiguration))
+		if (!(displayConfiguration is NailboardDisplayConfiguration nailboardDisplayConfiguration))
 		{
 			return;
 		}
