@@ -306,14 +306,14 @@ namespace QUADATO.Harness.Nailboard
             {
                 // Read before it is cleared, so the backup is deleted only for boards opened
                 // writable.
-                bool opend = this._nailboard.IsOpenAsReadOnly;
+                bool wasReadOnly = this._nailboard.IsOpenAsReadOnly;
                 _nailboard.IsOpenAsReadOnly = false; //if was read only -> make it writable to release all files
 
                 // Closed, data disposed and released before the backup is deleted.
                 _nailboard.IsOpened = false;
                 _nailboard.DisposeData();
                 _nailboard.Release();
-                if (!opend)
+                if (!wasReadOnly)
                 {
                     _nailboard.DeleteBackup();
                 }

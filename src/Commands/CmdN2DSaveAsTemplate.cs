@@ -32,18 +32,18 @@ namespace QUADATO.Harness.Nailboard.Commands
         {
             base.Execute();
 
-            SaveFileDialog sfdOpenTemplate = new SaveFileDialog();
-            sfdOpenTemplate.Filter = Singleton<LRS>.Instance["HXNT_Filter", "HXNT_Filter"];
-            sfdOpenTemplate.InitialDirectory = QUADATO.Harness.Core.Settings.StudioSettings.Instance.DefaultTemplatePath;
-            sfdOpenTemplate.CheckPathExists = true;
-            sfdOpenTemplate.OverwritePrompt = true;
+            SaveFileDialog sfdSaveTemplate = new SaveFileDialog();
+            sfdSaveTemplate.Filter = Singleton<LRS>.Instance["HXNT_Filter", "HXNT_Filter"];
+            sfdSaveTemplate.InitialDirectory = QUADATO.Harness.Core.Settings.StudioSettings.Instance.DefaultTemplatePath;
+            sfdSaveTemplate.CheckPathExists = true;
+            sfdSaveTemplate.OverwritePrompt = true;
 
             // Cancelling the dialog saves nothing and shows no message; Break still runs.
-            if (FlexIO.Browse(sfdOpenTemplate, _graphicsControl.FindForm()) == DialogResult.OK)
+            if (FlexIO.Browse(sfdSaveTemplate, _graphicsControl.FindForm()) == DialogResult.OK)
             {
                 // Success or failure is reported only through the boolean result, with a localized
                 // message for each case.
-                if (FlexNailboardTemplate.SaveNailboardTemplate(_nailboard, sfdOpenTemplate.FileName))
+                if (FlexNailboardTemplate.SaveNailboardTemplate(_nailboard, sfdSaveTemplate.FileName))
                 {
                     FlexMessageBox.Info("Nailboard", "SuccessSaveNailTempl");
                 }

@@ -200,9 +200,7 @@ namespace QUADATO.Harness.Nailboard.Controls
 
         protected override EntityTreeViewEx GetTreeviewInstance()
         {
-            FlexNailboard nailboard = Nailboard;
-
-            return new NailboardTreeView(nailboard);
+            return new NailboardTreeView(Nailboard);
         }
 
         #region ISidebarSupplier interface .................................................
@@ -763,7 +761,7 @@ namespace QUADATO.Harness.Nailboard.Controls
 
         private void acInsertHarnessesTable_Execute(object sender, EventArgs e)
         {
-            CmdN2DInsertHarnessesTable cmd = new CmdN2DInsertHarnessesTable((Flex2DDrawing)Nailboard, Nailboard.CurrentView.Scene);
+            CmdN2DInsertHarnessesTable cmd = new CmdN2DInsertHarnessesTable(Nailboard, Nailboard.CurrentView.Scene);
             RunCommand(cmd);
         }
 

@@ -52,36 +52,36 @@ namespace QUADATO.Harness.Nailboard.Controls {
         /// exist already, so this runs after LoadSpecialNodes.
         /// </summary>
         public void InsertSpecialOccurrenceNodes(
-            OccNGlobalGrid occGlobalGRid,
+            OccNGlobalGrid occGlobalGrid,
             OccNLocalRotateGrid occLocalRotGrid,
             OccNLocalShrinkGrid occLocalShrGrid) {
 
             var environmentNode = GetSpecialNodeByName(ENVIRONMENTS_NAME);
 
-            var newNodeIs = new DatTreeNodeEx<BaseOccurrence>(occGlobalGRid.Name, occGlobalGRid.Name, occGlobalGRid, false, true);
-            newNodeIs.Style = Styles[TreeViewStd.StyleGrayed];
-            SetImage(newNodeIs);
+            var newNode = new DatTreeNodeEx<BaseOccurrence>(occGlobalGrid.Name, occGlobalGrid.Name, occGlobalGrid, false, true);
+            newNode.Style = Styles[TreeViewStd.StyleGrayed];
+            SetImage(newNode);
 
-            environmentNode.Nodes.Add(newNodeIs);
-            _nodes.AddRelation(occGlobalGRid.ID, newNodeIs);
-            occGlobalGRid.VisibleChanged += B_VisibleChanged;
-            occGlobalGRid.AnchorChanged += B_AnchorChanged;
+            environmentNode.Nodes.Add(newNode);
+            _nodes.AddRelation(occGlobalGrid.ID, newNode);
+            occGlobalGrid.VisibleChanged += B_VisibleChanged;
+            occGlobalGrid.AnchorChanged += B_AnchorChanged;
 
-            newNodeIs = new DatTreeNodeEx<BaseOccurrence>(occLocalRotGrid.Name, occLocalRotGrid.Name, occLocalRotGrid, false, true);
-            newNodeIs.Style = Styles[TreeViewStd.StyleGrayed];
-            SetImage(newNodeIs);
+            newNode = new DatTreeNodeEx<BaseOccurrence>(occLocalRotGrid.Name, occLocalRotGrid.Name, occLocalRotGrid, false, true);
+            newNode.Style = Styles[TreeViewStd.StyleGrayed];
+            SetImage(newNode);
 
-            environmentNode.Nodes.Add(newNodeIs);
-            _nodes.AddRelation(occLocalRotGrid.ID, newNodeIs);
+            environmentNode.Nodes.Add(newNode);
+            _nodes.AddRelation(occLocalRotGrid.ID, newNode);
             occLocalRotGrid.VisibleChanged += B_VisibleChanged;
             occLocalRotGrid.AnchorChanged += B_AnchorChanged;
 
-            newNodeIs = new DatTreeNodeEx<BaseOccurrence>(occLocalShrGrid.Name, occLocalShrGrid.Name, occLocalShrGrid, false, true);
-            newNodeIs.Style = Styles[TreeViewStd.StyleGrayed];
-            SetImage(newNodeIs);
+            newNode = new DatTreeNodeEx<BaseOccurrence>(occLocalShrGrid.Name, occLocalShrGrid.Name, occLocalShrGrid, false, true);
+            newNode.Style = Styles[TreeViewStd.StyleGrayed];
+            SetImage(newNode);
 
-            environmentNode.Nodes.Add(newNodeIs);
-            _nodes.AddRelation(occLocalShrGrid.ID, newNodeIs);
+            environmentNode.Nodes.Add(newNode);
+            _nodes.AddRelation(occLocalShrGrid.ID, newNode);
             occLocalShrGrid.VisibleChanged += B_VisibleChanged;
             occLocalShrGrid.AnchorChanged += B_AnchorChanged;
         }
@@ -344,8 +344,8 @@ namespace QUADATO.Harness.Nailboard.Controls {
         /// <summary>
         /// Every non-null occurrence is kept. Nothing is filtered by type here.
         /// </summary>
-        protected override bool FilterOccurrence(BaseOccurrence occurremce)
-            => occurremce != null;
+        protected override bool FilterOccurrence(BaseOccurrence occurrence)
+            => occurrence != null;
 
         /// <summary>
         /// Sibling order, applied in this sequence: wires come first under a channel; pins come

@@ -331,7 +331,6 @@ namespace QUADATO.Harness.Nailboard.Controls
             {
                 if (srcsGrid.Selection.ContainsRow(i))
                 {
-                    var row = this.srcsGrid.Rows[i];
                     if (this.srcsGrid.Rows[i].UserData != null)
                     {
                         string nailID = this.srcsGrid.Rows[i].UserData.ToString();
@@ -458,14 +457,14 @@ namespace QUADATO.Harness.Nailboard.Controls
             HarnessArranger harnArranger = new HarnessArranger(this._nailboard, toAdd);
             WireEndArranger wireEndArranger = new WireEndArranger(this._nailboard);
 
-            var arrangedHarnsCouId = new List<string>();
+            var arrangedHarnessIDs = new List<string>();
             foreach (var item in toAdd.Harnesses)
             {
-                arrangedHarnsCouId.Add(item.Key);
+                arrangedHarnessIDs.Add(item.Key);
             }
             // Harnesses already on the board are locked before anything is added, so the later
             // Arrange call places the new ones around them.
-            harnArranger.LockHarnessByIDW(arrangedHarnsCouId);
+            harnArranger.LockHarnessByIDW(arrangedHarnessIDs);
 
             if (wiz.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
             {

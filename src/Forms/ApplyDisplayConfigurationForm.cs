@@ -71,14 +71,14 @@ namespace QUADATO.Harness.Nailboard.Forms
             if (!DesignMode)
             {
                 // Restores the form settings saved under its type name.
-                UIFormSet.LoadForm(GetType().Name.ToString(), this);
+                UIFormSet.LoadForm(GetType().Name, this);
             }
         }
         protected override void OnClosing(CancelEventArgs e)
         {
             // Saved on every close, whether OK or Cancel, and before base handlers can cancel the
             // close.
-            UIFormSet.SaveForm(GetType().Name.ToString(), this);
+            UIFormSet.SaveForm(GetType().Name, this);
             base.OnClosing(e);
         }
         protected override void Dispose(bool disposing)
