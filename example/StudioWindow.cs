@@ -50,7 +50,7 @@ namespace QUADATO.Harness.Example
             }
         }
 
-        /// <summary>Opens a board in a document, through the studio's lifecycle (DESIGN.md).</summary>
+        /// <summary>Opens a board in a document, through the studio's lifecycle.</summary>
         public DocNailboard Open(FlexNailboard board, bool readOnly = false)
         {
             CloseDocument();

@@ -151,7 +151,7 @@ namespace QUADATO.Harness.AppCore.Controls
         public virtual string DocumentSideBarId => string.Empty;
         protected virtual UVPEnvironment UvpEnvironment => UVPEnvironment.Nailboard;
 
-        /// <summary>The studio's initialisation of a shown control (DESIGN.md, step 2).</summary>
+        /// <summary>The studio's initialisation of a shown control.</summary>
         public void InitializeControl(bool readOnly)
         {
             OnCI_CreateControls();
@@ -172,7 +172,7 @@ namespace QUADATO.Harness.AppCore.Controls
             AfterWindowRegistered();
         }
 
-        /// <summary>The studio's closing of the control (DESIGN.md, step 4), before it is disposed.</summary>
+        /// <summary>The studio's closing of the control, before it is disposed.</summary>
         public void CloseControl()
         {
             DeactivateControl();
@@ -429,7 +429,7 @@ namespace QUADATO.Harness.AppCore.Documents
         public abstract ICloneable FlexDataSettings { get; set; }
         public virtual string HelpTopic => _sidebarList.FirstOrDefault(s => s.Id == _selectedSideID)?.HelpTopic ?? string.Empty;
 
-        /// <summary>The studio's opening of the document (DESIGN.md, step 1).</summary>
+        /// <summary>The studio's opening of the document.</summary>
         public void OpenDocument(bool readOnly = false)
         {
             OnDI_CreateControls();
@@ -458,7 +458,7 @@ namespace QUADATO.Harness.AppCore.Documents
             _selectedSideID = id;
         }
 
-        /// <summary>The studio's closing of the document (DESIGN.md, step 4).</summary>
+        /// <summary>The studio's closing of the document.</summary>
         public void CloseDocument()
         {
             foreach (BaseStudioControl control in _controls.Values) control.CloseControl();
